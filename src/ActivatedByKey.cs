@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ActivatedByKey : MonoBehaviour {
+
+	/// <summary>
+	/// Any trigger contact fires this, and the key is checked only on the object named "Moi",
+	/// whatever actually entered.
+	/// </summary>
+	void OnTriggerEnter2D () {
+	GameObject Groumly = GameObject.Find("Moi");
+
+	bool test = Groumly.GetComponent<RamasseClef>().clef;
+	if(test) {
+		// Opens the parent's Animator and spends the key, so one key opens one door.
+		transform.parent.gameObject.GetComponent<Animator>().SetBool("isActivated",true);
+		Groumly.GetComponent<RamasseClef>().clef = false;
+
+		
+		}
+	}
+
+}
