@@ -18,8 +18,8 @@ public class DeplacementCaisse : MonoBehaviour {
 		if(aCaisse == false && coll.gameObject.tag== "Caisse" && Input.GetButtonDown ("Fire1")){
 			//Assigne l'object rentrant en collision à l'object que le joueur porte
 			caisse = coll.gameObject;
-			//Supprime l'object rentrant en collision
-			Destroy(coll.gameObject);
+			//Cache l'object rentrant en collision
+			coll.gameObject.renderer.enabled = false;
 			//Le joueur est est possession de l'object à déplacer
 			aCaisse = true;
 		}

@@ -56,4 +56,17 @@ public class JeuTests {
 		Assert.Equal("0.00, 3.00", Program.Position(Objet("SurMoi")));
 		Assert.Equal("0.00, -3.00", Program.Position(Objet("Ca")));
 	}
+
+	[Fact]
+	public void PersoPoseLaCaisseQuIlAPrise() {
+		GameObject caisse = Objet("CaisseBis");
+		Placer("Perso", 2.5f, -10);
+		Program.Jouer("1 fire");
+		Assert.False(caisse.renderer.enabled);
+		Program.Jouer("5 right");
+		Program.Jouer("1 fire");
+		Assert.Same(caisse, Objet("CaisseBis"));
+		Assert.True(caisse.renderer.enabled);
+		Assert.Equal("3.00, -12.00", Program.Position(caisse));
+	}
 }
