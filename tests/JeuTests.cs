@@ -35,6 +35,7 @@ public class JeuTests {
 		Assert.Equal("Ca", Persos.selectedPlayer.name);
 		Persos.allowPlayer2 = true;
 		Program.Jouer("1 2");
+		Assert.Equal("SurMoi", Persos.selectedPlayer.name);
 		Persos.allowPlayer2 = false;
 		Program.Jouer("1");
 		Assert.Equal("Ca", Persos.selectedPlayer.name);
