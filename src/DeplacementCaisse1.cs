@@ -57,6 +57,8 @@ public class DeplacementCaisse1 : MonoBehaviour {
             caisse.transform.position = new Vector3(transform.position.x,transform.position.y-2.0f,transform.position.z);
             //Sa visibilité est effective
             caisse.gameObject.renderer.enabled = true;
+            //Son collider est réactivé pour qu'elle puisse être reprise
+            caisse.gameObject.GetComponent<BoxCollider2D>().enabled = true;
             //Le joueur ne porte plus l'objet à déplacer
             aCaisse = false;
         }

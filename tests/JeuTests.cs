@@ -103,6 +103,9 @@ public class JeuTests {
 		Program.Jouer("1 fire");
 		Assert.True(caisse.renderer.enabled);
 		Assert.Equal("3.50, -2.00", Program.Position(caisse));
+		Placer("Moi", 3.5f, -2);
+		Program.Jouer("1 fire");
+		Assert.False(caisse.renderer.enabled);
 	}
 
 	[Fact]
