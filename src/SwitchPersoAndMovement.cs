@@ -37,7 +37,7 @@ public class SwitchPersoAndMovement : MonoBehaviour {
         }
         if (selectedPlayer == Player3 && allowPlayer3 == false)
         {
-            selectedPlayer = Player1;
+            selectedPlayer = allowPlayer1 == false && allowPlayer2 == true ? Player2 : Player1;
         }
         // Number keys 1 to 3 select a character only if it is allowed.
         if (Input.GetKeyDown(KeyCode.Alpha1) && selectedPlayer != Player1 && allowPlayer1 == true)
