@@ -7,13 +7,12 @@ public class ActivatedByKey : MonoBehaviour {
 	/// whatever actually entered.
 	/// </summary>
 	void OnTriggerEnter2D () {
-	GameObject Groumly = GameObject.Find("Moi");
+	GameObject moi = GameObject.Find("Moi");
 
-	bool test = Groumly.GetComponent<RamasseClef>().clef;
-	if(test) {
+	if(moi.GetComponent<RamasseClef>().clef) {
 		// Opens the parent's Animator and spends the key, so one key opens one door.
 		transform.parent.gameObject.GetComponent<Animator>().SetBool("isActivated",true);
-		Groumly.GetComponent<RamasseClef>().clef = false;
+		moi.GetComponent<RamasseClef>().clef = false;
 
 		
 		}
