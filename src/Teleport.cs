@@ -15,8 +15,8 @@ public class Teleport : MonoBehaviour {
 	public bool allowP2;
 	public bool allowP3; 
     
-    void OnTriggerEnter2D(Collider2D test){
-		if(test.gameObject.transform.name == "Moi"){
+    void OnTriggerEnter2D(Collider2D coll){
+		if(coll.gameObject.transform.name == "Moi"){
 			GameObject global = GameObject.Find ("GlobalGameObject");
 			
 			SwitchPersoAndMovement globalSwitchPersoMovement = global.GetComponent<SwitchPersoAndMovement> ();
@@ -34,7 +34,7 @@ public class Teleport : MonoBehaviour {
 			globalSwitchPersoMovement.allowPlayer2 = allowP2;
 			globalSwitchPersoMovement.allowPlayer3 = allowP3;
 			
-			collideJoueur = test;
+			collideJoueur = coll;
 			// Fade.In receives this object and "tp", so the move is deferred until the fade calls
 			// back.
 			Fade.In(this.gameObject, "tp");

@@ -9,7 +9,7 @@ public class TriggerChangeAllows : MonoBehaviour {
 	/// <summary>
 	/// Any collider entering, not only a player, overwrites all three allow flags.
 	/// </summary>
-	void OnTriggerEnter2D(Collider2D test){
+	void OnTriggerEnter2D(Collider2D coll){
 		GameObject global = GameObject.Find ("GlobalGameObject");			
 
 		SwitchPersoAndMovement globalSwitchPersoMovement = global.GetComponent<SwitchPersoAndMovement> ();
