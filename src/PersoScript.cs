@@ -8,10 +8,10 @@ public class PersoScript : MonoBehaviour {
 	
 		
 		//Mouvement Haut/Bas/Gauche/Droite
-		float horizantal = Input.GetAxis("Horizontal");
+		float horizontal = Input.GetAxis("Horizontal");
 		float vertical = Input.GetAxis ("Vertical");
 		// GetAxis is smoothed, so speed ramps up to maxSpeed rather than jumping.
-		rigidbody2D.velocity = new Vector2 (horizantal * maxSpeed, vertical * maxSpeed);
+		rigidbody2D.velocity = new Vector2 (horizontal * maxSpeed, vertical * maxSpeed);
 	}	
 
 

@@ -68,11 +68,11 @@ public class SwitchPersoAndMovement : MonoBehaviour {
 
 
         // Raw axis gives -1, 0 or 1, so movement starts and stops instantly at maxSpeed.
-        float horizantal = Input.GetAxisRaw("Horizontal");
+        float horizontal = Input.GetAxisRaw("Horizontal");
         float vertical = Input.GetAxisRaw("Vertical");
-        selectedPlayer.GetComponent<Animator>().SetFloat("moveX", horizantal);
+        selectedPlayer.GetComponent<Animator>().SetFloat("moveX", horizontal);
         selectedPlayer.GetComponent<Animator>().SetFloat("moveY", vertical);
-        selectedPlayer.GetComponent<Rigidbody2D>().velocity = new Vector2(horizantal * maxSpeed, vertical * maxSpeed);
+        selectedPlayer.GetComponent<Rigidbody2D>().velocity = new Vector2(horizontal * maxSpeed, vertical * maxSpeed);
         // The camera z of -10 keeps sprites at z 0 in front of it.
         cameraPrincipale.transform.position = new Vector3(selectedPlayer.transform.position.x, selectedPlayer.transform.position.y, -10);
 
