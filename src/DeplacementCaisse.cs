@@ -35,7 +35,7 @@ public class DeplacementCaisse : MonoBehaviour {
 			//L'objet est réplacé en fonction de la position dy joeur
 			caisse.transform.position = new Vector3(transform.position.x,transform.position.y-2.0f,transform.position.z);
 			//Sa visibilité est effective
-			caisse.gameObject.renderer.enabled = true;
+			caisse.renderer.enabled = true;
 			//Le joueur ne porte plus l'objet à déplacer
 			aCaisse = false;
 		}

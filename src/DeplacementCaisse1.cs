@@ -39,7 +39,7 @@ public class DeplacementCaisse1 : MonoBehaviour {
             coll.gameObject.renderer.enabled = false;
             // Disabling the collider stops the hidden crate from blocking movement or being picked
             // up again.
-            caisse.gameObject.GetComponent<BoxCollider2D>().enabled = false ;
+            caisse.GetComponent<BoxCollider2D>().enabled = false ;
             //Le joueur est est possession de l'object à déplacer
             aCaisse = true;
         }
@@ -56,9 +56,9 @@ public class DeplacementCaisse1 : MonoBehaviour {
             //L'objet est réplacé en fonction de la position dy joeur
             caisse.transform.position = new Vector3(transform.position.x,transform.position.y-2.0f,transform.position.z);
             //Sa visibilité est effective
-            caisse.gameObject.renderer.enabled = true;
+            caisse.renderer.enabled = true;
             //Son collider est réactivé pour qu'elle puisse être reprise
-            caisse.gameObject.GetComponent<BoxCollider2D>().enabled = true;
+            caisse.GetComponent<BoxCollider2D>().enabled = true;
             //Le joueur ne porte plus l'objet à déplacer
             aCaisse = false;
         }
